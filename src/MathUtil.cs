@@ -7,9 +7,9 @@ namespace bqcutil
         public static bool equalWithinEpsilon(float a, float b)
         {
             bool retVal = false;
-            // Single.Epsilon is the smallest positive float, so any nonzero difference meets this
+            // Single.Epsilon is the smallest positive float, so only a zero difference meets this
             // test.
-            if ( Math.Abs(a - b) >= Single.Epsilon)
+            if ( Math.Abs(a - b) < Single.Epsilon)
             {
                 retVal = true;
             }
