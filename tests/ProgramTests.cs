@@ -41,7 +41,6 @@ public class ProgramTests
     [Theory]
     [InlineData("--query 49")]
     [InlineData("--pin 042")]
-    [InlineData("--avrcpvolume 16")]
     [InlineData("--linkkey 00:11:22")]
     [InlineData("--call A")]
     [InlineData("--fs")]
